@@ -1,7 +1,6 @@
 using TMPro;
 using UnityEngine;
 
-// The scene that the Unity editor would hold.
 var camera = new GameObject();
 camera.AddComponent<Camera>();
 camera.AddComponent<ShakeScript>();

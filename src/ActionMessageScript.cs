@@ -25,6 +25,7 @@ public class ActionMessageScript : MonoBehaviour {
         this.gameObject.SetActive(true);
         _shake.Shake();
         // Hides the message after time seconds of scaled game time.
+        CancelInvoke("Disable");
         Invoke("Disable", time);
         
         _snd.Play("text");

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: only what the scripts and Program.cs call.
+// Stands in for the Unity engine.
 global using Vector3 = System.Numerics.Vector3;
 using System.Reflection;
 
@@ -42,7 +42,6 @@ public class GameObject {
 
     public void SetActive (bool value) => activeSelf = value;
 
-    // Fills fields as a scene does.
     public T AddComponent<T> (object values = null) where T : Component, new() {
         var component = new T { gameObject = this };
         Component._all.Add(component);
@@ -86,9 +85,11 @@ public class AudioSource : Component {
 
 public class MonoBehaviour : Component {
     internal const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-    static List<(float time, Action call)> _invokes = [];
+    static List<(float time, MonoBehaviour target, string method)> _invokes = [];
 
-    public void Invoke (string method, float time) => _invokes.Add((Time.time + time, () => Send(this, method)));
+    public void Invoke (string method, float time) => _invokes.Add((Time.time + time, this, method));
+
+    public void CancelInvoke (string method) => _invokes.RemoveAll(x => x.target == this && x.method == method);
 
     internal static void Send (object target, string method) => target.GetType().GetMethod(method, Private)?.Invoke(target, null);
 
@@ -100,7 +101,7 @@ public class MonoBehaviour : Component {
             Send(component, "Update");
         foreach (var due in _invokes.FindAll(x => x.time <= Time.time)) {
             _invokes.Remove(due);
-            due.call();
+            Send(due.target, due.method);
         }
     }
 }
