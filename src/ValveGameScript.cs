@@ -33,15 +33,15 @@ public class ValveGameScript : MonoBehaviour
 
     private void Update()
     {
-        var change = _order.FirstOrDefault(x => Input.GetKeyDown(x));
+        var pressed = _order.FirstOrDefault(x => Input.GetKeyDown(x));
 
         if (_index < 0)
         {
-            if (change != KeyCode.None)
+            if (pressed != KeyCode.None)
             {
                 // The first press may be any key in the order. PushValve then advances past it, so
                 // with keys A,S,D,W starting on D, the next key expected is W.
-                _index = System.Array.IndexOf(_order, change);
+                _index = System.Array.IndexOf(_order, pressed);
                 PushValve();
             }
         }
