@@ -16,7 +16,7 @@ public class ValveGameScript : MonoBehaviour
     [SerializeField] private AudioSource _turnSound;
 
 
-    private float _valveRot;
+    private float _valveSpin;
     private int _index = -1;
     private float _gateVel;
     private bool _complete;
@@ -50,9 +50,9 @@ public class ValveGameScript : MonoBehaviour
             PushValve();
         }
 
-        // _valveRot is a spin rate in degrees per second, decaying toward zero between presses.
-        _valve.eulerAngles += Vector3.forward * _valveRot * Time.deltaTime;
-        _valveRot = Mathf.Lerp(_valveRot, 0f, 13f * Time.deltaTime);
+        // _valveSpin is a spin rate in degrees per second, decaying toward zero between presses.
+        _valve.eulerAngles += Vector3.forward * _valveSpin * Time.deltaTime;
+        _valveSpin = Mathf.Lerp(_valveSpin, 0f, 13f * Time.deltaTime);
 
         _gateVel = Mathf.Lerp(_gateVel, 0f, 20f * Time.deltaTime);
         _gate.position += Vector3.down * _gateVel * Time.deltaTime;
@@ -88,7 +88,7 @@ public class ValveGameScript : MonoBehaviour
             _index = 0;
 
         _turnSound.volume = 1f;
-        _valveRot -= 350f;
+        _valveSpin -= 350f;
         _gateVel += _gateSpeed;
     }
 }
